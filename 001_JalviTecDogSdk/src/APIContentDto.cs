@@ -1,0 +1,13 @@
+using System;
+
+namespace JalviTec.DogSdk
+{
+    [Serializable]
+    public abstract class APIContentDto
+    {
+        protected APIContentDto()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace JalviTec.DogSdk.Dtos
+{
+    public class AutoUpdateDto : DogDto
+    {
+        /// <summary>
+        /// 授权活跃用户数
+        /// </summary>
+        public int ActiveNum { get; set; }
+        /// <summary>
+        /// 授权账［机构］支持授权账号数
+        /// </summary>
+        public int AccountNum { get; set; }
+        /// <summary>
+        /// 主数据库ID
+        /// </summary>
+        public string DBGuid { get; set; }
+
+        /// <summary>
+        ///  2.0器具ID
+        /// </summary>
+        public string UUID { get; set; }
+        /// <summary>
+        /// 是否为SaaS:0非SaaS，1SaaS
+        /// </summary>
+        public int IsSaas { get; set; }
+        /// <summary>
+        /// 旧UUUID
+        /// </summary>
+        public List<string> OldUUID { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace JalviTec.Standard.Encrypt
+{
+    public enum RSAType
+    {
+        RSA,
+        RSA2
+    }
+}
