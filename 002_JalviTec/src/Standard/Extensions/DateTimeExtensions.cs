@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using JalviTec.Standard.Http;
 
 namespace JalviTec.Standard.Extensions
 {

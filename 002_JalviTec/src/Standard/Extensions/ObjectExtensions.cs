@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using JalviTec.Standard.Http;
 
 namespace JalviTec.Standard.Extensions
 {

@@ -1,0 +1,9 @@
+namespace JalviTec.Standard.Models
+{
+    /// <summary>
+    /// 模型标记接口
+    /// </summary>
+    public interface IModel
+    {
+    }
+}
