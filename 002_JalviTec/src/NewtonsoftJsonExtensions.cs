@@ -39,7 +39,7 @@ namespace JalviTec
             if (type == typeof(DataTable))
             {
                 var dataTableConverter = new DataTableConverter();
-                setting.Converters.Insert(1, dataTableConverter);
+                setting.Converters.Add(dataTableConverter);
             }
             setting.Converters.Insert(0, iso);
             return Newtonsoft.Json.JsonConvert.SerializeObject(obj, setting);
@@ -62,7 +62,7 @@ namespace JalviTec
             if (typeof(T) == typeof(DataTable))
             {
                 var dataTableConverter = new DataTableConverter();
-                setting.Converters.Insert(1, dataTableConverter);
+                setting.Converters.Add(dataTableConverter);
             }
             setting.Converters.Insert(0, iso);
 

@@ -65,7 +65,7 @@ namespace JalviTec.Standard.Connections
 
         private static string acsPath()
         {
-            var datFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Script\\acs.dat");
+            var datFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Script", "acs.dat");
             return datFilePath;
         }
 

@@ -20,8 +20,8 @@ namespace JalviTec.Standard.Consts
             Aesiv = AES_IV_128,
             Aeskey = AES_KEY_128,
             AppSecret = APP_KEY,
-            ClientPrivateKey = CLIENT_PUBLIC_KEY,
-            ClientPublicKey = CLIENT_PRIVATE_KEY,
+            ClientPrivateKey = CLIENT_PRIVATE_KEY,
+            ClientPublicKey = CLIENT_PUBLIC_KEY,
             ServerPrivateKey = SERVER_PUBLIC_KEY,
             ServerPublicKey = SERVER_PUBLIC_KEY
         };
