@@ -184,7 +184,8 @@ public class HelperTests
         var plain = Assert.Throws<MessageException>(() => Ex.Throw(true, "plain"));
         Assert.Equal(("ERROR", "plain"), (plain.Code, plain.Message));
 
-        Assert.Equal((-1, "ERROR", "m"), (new CommonException("m").Code, new CommonException("m").Code_Str, new CommonException("m").Msg));
+        var common = new CommonException("m");
+        Assert.Equal((-1, "ERROR", "m"), (common.Code, common.Code_Str, common.Msg));
         Assert.Equal(7, new CommonException(7, "m").Code);
     }
 
