@@ -33,11 +33,12 @@ public class EncryptTests
     [Fact]
     public void ApiRequestModel_ToBody_Rsa2SignsWhatRsa2CheckSignAccepts()
     {
-        var model = new ApiRequestModel("app", "secret", PublicKey, Convert.ToBase64String(Keys.ExportPkcs8PrivateKey())) { SignType = "RSA2" };
+        var model = new ApiRequestModel("app", "secret", PublicKey, Convert.ToBase64String(Keys.ExportPkcs8PrivateKey()), "key-16-bytes-abc", "iv-16-bytes-abcd") { SignType = "RSA2" };
         var content = new { DogNo = "D-1" };
 
         var request = model.ToBody(content).ToObject<APIRequest>();
 
+        Assert.Equal("RSA2", request.SignType);
         Assert.Equal(content.ToJsonString(), AESUtils.Descrypt(request.Content, model.AesKey, model.AesIV));
         Assert.True(model.RSA2CheckSign(content, request.Sign));
         Assert.False(model.RSA2CheckSign(new { DogNo = "D-2" }, request.Sign));
@@ -48,6 +49,8 @@ public class EncryptTests
     {
         Assert.Throws<MessageException>(() => new ApiRequestModel("app", "secret") { SignType = "SHA1" }.ToBody(new { }));
         Assert.Throws<MessageException>(() => new ApiRequestModel("app", "secret") { SignType = "RSA2" }.ToBody(new { }));
+        // No built-in AES key: an encrypted body needs the caller's key.
+        Assert.Throws<MessageException>(() => new ApiRequestModel("app", "secret").ToBody(new { }));
     }
 
     [Fact]
@@ -71,6 +74,7 @@ public class EncryptTests
         var fields = new Dictionary<string, string> { ["b"] = "2", ["a"] = "1", ["c"] = "" };
         Assert.Equal("a=1&b=2&secret=s".ToMd5(), fields.ToMd5Sign("s"));
         Assert.Equal("a=1&b=2&secret=s".ToMd5(), "a=1&b=2&secret=s".ToSign(null, signType: "MD5"));
+        Assert.Equal(SignUtils.Md5Sign("a=1&b=2", "s"), "a=1&b=2".ToSign("s", signType: "MD5"));
         Assert.True(SignUtils.RSACheckContent("a=1&b=2", fields.ToRsaSign(Convert.ToBase64String(Keys.ExportPkcs8PrivateKey())), PublicKey, "utf-8", "RSA2"));
     }
 

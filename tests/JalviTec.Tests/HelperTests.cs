@@ -59,8 +59,8 @@ public class HelperTests
     [Fact]
     public void Dates_TimeStampsAndStringConversions()
     {
-        Assert.Equal(10, new DateTime(1970, 1, 1, 8, 0, 10).ToTimeStamp());
-        Assert.Equal(new DateTime(1970, 1, 1, 1, 0, 0), 3600L.ToDateTime());
+        Assert.Equal(DateTime.UnixEpoch.AddHours(1).ToLocalTime(), 3600L.ToDateTime());
+        Assert.Equal(new DateTime(2024, 2, 15, 10, 30, 45), new DateTime(2024, 2, 15, 10, 30, 45).ToTimeStamp().ToDateTime());
         Assert.Equal("2024-01-05", "05/01/2024".ToDateFormat("dd/MM/yyyy"));
         Assert.Equal("not a date", "not a date".ToDateFormat());
         Assert.Equal("", " ".ToDateFormat());
@@ -205,7 +205,10 @@ public class HelperTests
 
         Write("source=\"db2\" username=\"sa\"");
         Assert.Same(entity, ConnectionUtils.GetConfigCacheEntity());
-        Assert.Null(ConnectionUtils.GetFileConnectionEntity().DBServer);
+        ConnectionUtils.ClearConnection();
+        Assert.Throws<MessageException>(() => ConnectionUtils.GetConfigCacheEntity());
+        Write("source=");
+        Assert.Throws<MessageException>(() => ConnectionUtils.GetFileConnectionEntity());
 
         Write("source=\"db3\" dbname=\"main\" username=\"sa\"");
         ConnectionUtils.ClearConnection();

@@ -31,7 +31,7 @@ namespace JalviTec.Standard.Api
 
 
 
-        public ApiRequestModel(string appid, string appsecret, string publicKey = "", string privateKey = "", string aesKey = "YOUR_AES_KEY_16B", string aesIV = "YOUR_AES_IV_16BY")
+        public ApiRequestModel(string appid, string appsecret, string publicKey = "", string privateKey = "", string aesKey = "", string aesIV = "")
         {
             AppID = appid;
             AppSecret = appsecret;
@@ -49,6 +49,7 @@ namespace JalviTec.Standard.Api
             ApiRequestModel args = new ApiRequestModel(AppID, "")
             {
                 Charset = Charset,
+                SignType = SignType,
                 EncryType = EncryType,
                 IsEncry = IsEncry,
                 Version = Version,

@@ -92,7 +92,7 @@ namespace JalviTec.Standard.Connections
             string datFileName = acsPath();
             if (!File.Exists(datFileName))
             {
-                // Only a missing file throws here; failures further down are reported differently.
+                // A missing file throws FileNotFoundException; failures further down throw MessageException.
                 throw new FileNotFoundException("网站配制信息异常!", "acs.dat");
             }
 
@@ -104,8 +104,7 @@ namespace JalviTec.Standard.Connections
                 throw new MessageException("ERROR", "网站配制信息异常!");
             }
 
-            // Any exception in this block, including the missing-field MessageExceptions below, is
-            // swallowed and an empty entity is returned instead.
+            // Malformed XML and a missing node or field throw MessageException, so nothing is cached.
             try
             {
                 XmlDocument xd = new XmlDocument();
@@ -156,9 +155,9 @@ namespace JalviTec.Standard.Connections
                     record.Timeout = ct;
                 }
             }
-            catch
+            catch (XmlException ex)
             {
-                record = new ConnectionEntity();
+                throw new MessageException("ERROR", "网站配制信息异常!错误原因如下：" + ex.Message);
             }
 
             return record;

@@ -13,9 +13,10 @@ namespace JalviTec.Standard.Extensions
         /// <returns></returns>
         public static long ToTimeStamp(this DateTime dt)
         {
-            // The origin is 1970-01-01 08:00 whatever the Kind of dt, so 1970-01-01 08:00:10 gives
-            // 10. Convert.ToInt64 rounds half to even, so 2.5 seconds gives 2.
-            var startTime = new DateTime(1970, 1, 1, 8, 0, 0);
+            // The origin is 1970-01-01 00:00 UTC in local time whatever the Kind of dt, so on a
+            // UTC+8 machine 1970-01-01 08:00:10 gives 10. Convert.ToInt64 rounds half to even, so
+            // 2.5 seconds gives 2.
+            var startTime = TimeZoneInfo.ConvertTime(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.Local);
             //秒
             return Convert.ToInt64((dt - startTime).TotalSeconds);
         }
@@ -28,9 +29,9 @@ namespace JalviTec.Standard.Extensions
         /// <returns></returns>
         public static DateTime ToDateTime(this long timeStamp)
         {
-            // Unspecified Kind is taken as local, so seconds count from midnight 1970-01-01 local
-            // time. For example, 3600 gives 1970-01-01 01:00.
-            var startTime = TimeZoneInfo.ConvertTime(new DateTime(1970, 1, 1), TimeZoneInfo.Local); // 当地时区
+            // Seconds count from 1970-01-01 00:00 UTC, given in local time, the origin ToTimeStamp
+            // uses. For example, 3600 gives 1970-01-01 09:00 on a UTC+8 machine.
+            var startTime = TimeZoneInfo.ConvertTime(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.Local); // 当地时区
 
             //秒
             long timeStampInTicks = timeStamp * TimeSpan.TicksPerSecond;

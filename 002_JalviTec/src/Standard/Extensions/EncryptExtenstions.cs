@@ -55,8 +55,8 @@ namespace JalviTec.Standard.Extensions
             // and goes to the RSA branch.
             if (signType.ToLowerEquals("md5"))
             {
-                // The MD5 branch ignores privateKey and charset and passes an empty secret.
-                return SignUtils.Md5Sign(str, "");
+                // The MD5 branch ignores charset and signs with privateKey as the secret.
+                return SignUtils.Md5Sign(str, privateKey);
             }
             // Any other signType value, not only RSA2, is handed to SignUtils unchanged.
             return SignUtils.RSASignCharSet(str, privateKey,charset,signType);
@@ -92,7 +92,8 @@ namespace JalviTec.Standard.Extensions
         /// <returns></returns>
         public static string ToMd5Sign(this IDictionary<string, string> item, string secret = "", string charset = "utf-8", bool upper = false)
         {
-            return SignUtils.Md5Sign(item, secret);
+            var sign = SignUtils.Md5Sign(item, secret);
+            return upper ? sign.ToUpper() : sign;
         }
 
         /// <summary>
