@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Text;
 using JalviTec.Standard;
 using System.Collections.Generic;
 using JalviTec.Standard.Encrypt.AES;
@@ -48,7 +46,7 @@ namespace JalviTec.DogSdk
             { 
                 response = new ApiModel<TResultData>();
                 response.Code = "EXP";
-                response.Msg = "请求异常(Exception)："+e?.Message;
+                response.Msg = "请求异常(Exception)："+e.Message;
                 response.HttpStatus = 500;
               
             }
@@ -71,7 +69,7 @@ namespace JalviTec.DogSdk
             {
                 response = new ApiModel();
                 response.Code = "EXP";
-                response.Msg = "请求异常(Exception)：" + e?.Message;
+                response.Msg = "请求异常(Exception)：" + e.Message;
                 response.HttpStatus = 500;
 
             }
@@ -84,14 +82,10 @@ namespace JalviTec.DogSdk
         /// </summary>
         private RestResponse Send(string methodPath, object content, int timeOutMinutes = 2)
         {
-            var appid = Configuration.AppID;
-            var requestid = $"{appid}-{Guid.NewGuid().ToString("N")}";
+            var requestid = $"{Configuration.AppID}-{Guid.NewGuid().ToString("N")}";
      
-            var m=new StringBuilder();
-            var sw = new Stopwatch();
             try
             {
-                sw.Start();
                 using (var client = new RestClient(Configuration.HostUrl))
                 {
                     var request = new RestRequest(methodPath, Method.Post);
@@ -99,10 +93,8 @@ namespace JalviTec.DogSdk
 
                     request.AddHeader("X-Request-ID", requestid);
                     var body = ToRequestBody(content);
-                    m.AppendLine($"参数：{(body as object).ToJsonString()}");
                     request.AddJsonBody(body);
-                    var resp = client.Execute(request, Method.Post);
-                    return resp;
+                    return client.Execute(request, Method.Post);
                 }
             }
             catch (Exception ex)
@@ -110,10 +102,6 @@ namespace JalviTec.DogSdk
                 
                 LogFactory.Instance?.Error($"狗:请求异常({requestid})",ex);
                 throw;
-            }
-            finally
-            {         
-                sw.Stop();
             }
         }
         #endregion
@@ -182,16 +170,14 @@ namespace JalviTec.DogSdk
 
         protected ApiModel<TResultData> ToApiModelData<TResultData>(RestResponse rep)
         {
-            var result = ToApiModelData<TResultData>(ToApiModel(rep));
-            return result;
+            return ToApiModelData<TResultData>(ToApiModel(rep));
         }
 
         protected ApiModel ToApiModel(RestResponse rep)
         {
             if (rep.IsSuccessful)
             {
-                var apiModel = rep.Content.ToObject<ApiModel>();
-                return apiModel;
+                return rep.Content.ToObject<ApiModel>();
             }
             else
             {

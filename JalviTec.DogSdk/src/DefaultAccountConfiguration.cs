@@ -1,5 +1,3 @@
-using System.Numerics;
-
 namespace JalviTec.DogSdk
 {
     /// <summary>
