@@ -26,11 +26,11 @@ namespace JalviTec.DogSdk.Providers
         /// <summary>
         /// 激活
         /// </summary>
-        /// <param name="actionDto"></param>
+        /// <param name="activeDto"></param>
         /// <returns></returns>
-        public ApiModel<DogResponse> Active(ActiveDto actionDto)
+        public ApiModel<DogResponse> Active(ActiveDto activeDto)
         {
-            return this.Invoke<DogResponse>("/Dog/Active", actionDto);
+            return this.Invoke<DogResponse>("/Dog/Active", activeDto);
         }
 
         /// <summary>
@@ -43,9 +43,9 @@ namespace JalviTec.DogSdk.Providers
             return this.Invoke<DogResponse>("/Dog/AutoUpdate", autoUpdateDto);
         }
 
-        public ApiModel<DogResponse> Update(UpdateDogDto autoUpdateDto)
+        public ApiModel<DogResponse> Update(UpdateDogDto updateDogDto)
         {
-            return this.Invoke<DogResponse>("/Dog/Update", autoUpdateDto);
+            return this.Invoke<DogResponse>("/Dog/Update", updateDogDto);
         }
 
         public ApiModel<string> Status(DogBaseDto statusDto)
