@@ -118,11 +118,11 @@ namespace JalviTec.DogSdk
             string sign = "";
             if (this.ApiRequestModel.SignType.ToLowerEquals("rsa") || this.ApiRequestModel.SignType.ToLowerEquals("rsa2"))
             {
-                sign = this.rsaValidate(strContent);
+                sign = this.rsaSign(strContent);
             }
             else
             {
-                sign = this.md5Validate(strContent);
+                sign = this.md5Sign(strContent);
             }
             if (this.ApiRequestModel.IsEncry)
             {
@@ -139,7 +139,7 @@ namespace JalviTec.DogSdk
         }
 
 
-        private string md5Validate(string content)
+        private string md5Sign(string content)
         {
             var paramsDic = new Dictionary<string, string>();
             paramsDic["appid"] = this.Configuration.AppID;
@@ -153,7 +153,7 @@ namespace JalviTec.DogSdk
             return SignUtils.Md5Sign(paramsDic, this.ApiRequestModel.AppSecret);
         }
 
-        private string rsaValidate(string content)
+        private string rsaSign(string content)
         {
             var paramsDic = new Dictionary<string, string>();
             paramsDic["appid"] = this.Configuration.AppID;

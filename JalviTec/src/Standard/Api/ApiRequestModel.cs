@@ -89,11 +89,11 @@ namespace JalviTec.Standard.Api
         /// </summary>
         private string signContent(string content)
         {
-            return SignUtils.GetSignContent(dirContent(content), AppSecret);
+            return SignUtils.GetSignContent(signParameters(content), AppSecret);
         }
-        private IDictionary<string, string> dirContent(string content)
+        private IDictionary<string, string> signParameters(string content)
         {
-            Dictionary<string, string> dirs = new Dictionary<string, string>
+            return new Dictionary<string, string>
             {
                 ["appid"] = AppID,
                 ["content"] = content,
@@ -104,7 +104,6 @@ namespace JalviTec.Standard.Api
                 ["signtype"] = SignType,
                 ["encrytype"] = EncryType
             };
-            return dirs;
         }
 
 
