@@ -24,8 +24,6 @@ namespace JalviTec.Standard.Connections
         protected static readonly ConcurrentDictionary<string, ConnectionEntity>
             connectionCache = new ConcurrentDictionary<string, ConnectionEntity>();
 
-        private static DateTime last_Utctime = DateTime.UtcNow;
-
         public const string Template =
             "Data Source={0};Initial Catalog={1};User ID={2};Password={3};";
 
@@ -65,23 +63,20 @@ namespace JalviTec.Standard.Connections
 
         private static string acsPath()
         {
-            var datFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Script", "acs.dat");
-            return datFilePath;
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Script", "acs.dat");
         }
 
         public static ConnectionEntity GetConfigCacheEntity()
         {
-            ConnectionEntity writeEntity;
-            ConnectionEntity connectionEntity = null;
             // Two threads missing the cache together both read the file; the later AddOrUpdate
             // wins and both results are equivalent.
             if (connectionCache.TryGetValue(CONNECTION_DEFAULT_KEY,
-                out connectionEntity))
+                out var connectionEntity))
             {
                 return connectionEntity;
             }
 
-            writeEntity = GetFileConnectionEntity();
+            var writeEntity = GetFileConnectionEntity();
             return connectionCache.AddOrUpdate(CONNECTION_DEFAULT_KEY, writeEntity,
                 (k, v) => writeEntity);
         }
@@ -137,22 +132,19 @@ namespace JalviTec.Standard.Connections
                 string maxpool = GetValue(node, "maxpool");
                 string minpool = GetValue(node, "minpool");
                 string connectiontimeout = GetValue(node, "timeout");
-                int x = 0;
-                if (Int32.TryParse(maxpool.Trim(), out x))
+                if (Int32.TryParse(maxpool.Trim(), out var maxPoolSize))
                 {
-                    record.MaxPool = x;
+                    record.MaxPool = maxPoolSize;
                 }
 
-                int y = 0;
-                if (Int32.TryParse(minpool.Trim(), out y))
+                if (Int32.TryParse(minpool.Trim(), out var minPoolSize))
                 {
-                    record.MinPool = y;
+                    record.MinPool = minPoolSize;
                 }
 
-                int ct = 0;
-                if (Int32.TryParse(connectiontimeout.Trim(), out ct))
+                if (Int32.TryParse(connectiontimeout.Trim(), out var timeoutSeconds))
                 {
-                    record.Timeout = ct;
+                    record.Timeout = timeoutSeconds;
                 }
             }
             catch (XmlException ex)
@@ -192,28 +184,26 @@ namespace JalviTec.Standard.Connections
 
                     // The content ends at the first byte 13 (carriage return); anything after it
                     // is ignored.
-                    int num = src.Length;
+                    int length = src.Length;
                     for (int i = 0; i < src.Length; i++)
                     {
-                        byte b = src[i];
-                        if (b == 13)
+                        if (src[i] == 13)
                         {
-                            num = i;
+                            length = i;
                             break;
                         }
                     }
 
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < length; j++)
                     {
-                        byte b2 = src[j];
                         // Flipping the high bit of each byte is its own inverse, so the same step
                         // encodes and decodes.
-                        src[j] = (byte) (b2 ^ 128);
+                        src[j] = (byte) (src[j] ^ 128);
                     }
 
                     // Encoding.Default is the machine's ANSI code page, so non-ASCII text depends
                     // on the host.
-                    return Encoding.Default.GetString(src, 0, num);
+                    return Encoding.Default.GetString(src, 0, length);
                 }
 
                 return string.Empty;
