@@ -101,7 +101,7 @@ namespace JalviTec
             {
                 return string.Empty;
             }
-            return val.ToString().Trim();
+            return val.Trim();
         }
 
         /// <summary>

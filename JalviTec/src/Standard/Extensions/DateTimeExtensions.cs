@@ -35,9 +35,7 @@ namespace JalviTec.Standard.Extensions
 
             //秒
             long timeStampInTicks = timeStamp * TimeSpan.TicksPerSecond;
-            var ts = new TimeSpan(timeStampInTicks);
-            var dt = startTime.Add(ts);
-            return dt;
+            return startTime.Add(new TimeSpan(timeStampInTicks));
         }
 
 
@@ -103,9 +101,9 @@ namespace JalviTec.Standard.Extensions
             // Goes back to day 1, forward one month, then back one day, keeping the time of day.
             // For example, 2024-02-15 10:30 gives 2024-02-29 10:30. December of year 9999 throws
             // from AddMonths.
-            DateTime time1 = datetime.AddDays(1 - datetime.Day);
-            time1 = time1.AddMonths(1);
-            return time1.AddDays(-1);
+            DateTime firstDay = datetime.AddDays(1 - datetime.Day);
+            firstDay = firstDay.AddMonths(1);
+            return firstDay.AddDays(-1);
         }
 
         /// <summary>
@@ -218,7 +216,7 @@ namespace JalviTec.Standard.Extensions
             // A null value gives an empty string; otherwise the value is formatted with the
             // invariant culture.
             if (!val.HasValue) return string.Empty;
-            return Convert.ToDateTime(val).FormatCN(format).ToString();
+            return val.Value.FormatCN(format);
         }
     }
 }

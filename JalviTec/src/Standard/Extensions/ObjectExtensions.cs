@@ -45,8 +45,7 @@ namespace JalviTec.Standard.Extensions
                                              : Enumerable.Empty<string>().ToList();
 
             // The result is lazy, so the filter runs again on each enumeration.
-            var result = value.GetType().GetProperties(bindingFlags).Where(x => !tProperties.Contains(x.Name));
-            return result;
+            return value.GetType().GetProperties(bindingFlags).Where(x => !tProperties.Contains(x.Name));
         }
     }
 }

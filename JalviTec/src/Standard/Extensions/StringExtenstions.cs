@@ -138,7 +138,7 @@ namespace JalviTec.Standard.Extensions
             {
                 return string.Empty;
             }
-            return val.ToString().Trim();
+            return val.Trim();
         }
 
         public static string ToEmptyString(this int val)
@@ -155,7 +155,7 @@ namespace JalviTec.Standard.Extensions
             if (val == null) return string.Empty;
             // Uses the object's ToString, so a value whose text is whitespace is treated like
             // null.
-            if (string.IsNullOrWhiteSpace(val?.ToString()))
+            if (string.IsNullOrWhiteSpace(val.ToString()))
             {
                 return string.Empty;
             }
