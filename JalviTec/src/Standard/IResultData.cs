@@ -1,5 +1,3 @@
-using JalviTec.Standard;
-
 namespace JalviTec.Standard
 {
     /// <summary>

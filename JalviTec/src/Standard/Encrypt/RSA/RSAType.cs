@@ -1,6 +1,3 @@
-/// <summary>
-/// RSA算法类型
-/// </summary>
 namespace JalviTec.Standard.Encrypt.RSA
 {
     /// <summary>
