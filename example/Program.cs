@@ -16,5 +16,5 @@ Print("Verify", provider.Verify(new VerifyDto { DogNo = args[1], RegisterCode = 
 
 static void Print<T>(string call, ApiModel<T> answer)
 {
-    Console.WriteLine($"{call}: Code={answer.Code} Msg={answer.Msg} Content={(answer.Content as object).ToJsonString()}");
+    Console.WriteLine($"{call}: Code={answer.Code} Msg={answer.Msg} Content={answer.Content.ToJsonString()}");
 }

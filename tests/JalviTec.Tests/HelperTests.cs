@@ -166,9 +166,9 @@ public class HelperTests
     public void ApiDictionary_Add_FormatsValuesSkipsEmptiesLowercasesKeys()
     {
         var parameters = new ApiDictionary();
-        parameters.Add("Flag", (object)true);
-        parameters.Add("At", (object)new DateTime(2024, 1, 5, 10, 30, 45));
-        parameters.Add("Count", (object)5L);
+        parameters.Add("Flag", true);
+        parameters.Add("At", new DateTime(2024, 1, 5, 10, 30, 45));
+        parameters.Add("Count", 5L);
         parameters.Add("None", (object)null);
         parameters.Add("Empty", "");
 
